@@ -1,0 +1,11 @@
+using System.Windows;
+
+namespace LBSQLTester.View
+{
+    /// <summary>
+    /// Interaktionslogik für Login.xaml
+    /// </summary>
+    public partial class Login : Window
+    {
+    }
+}
