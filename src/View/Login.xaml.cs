@@ -7,5 +7,9 @@ namespace LBSQLTester.View
     /// </summary>
     public partial class Login : Window
     {
+        public Login()
+        {
+            InitializeComponent();
+        }
     }
 }

@@ -11,5 +11,9 @@ namespace LBSQLTester.View
     /// </summary>
     public partial class MainWindow : RibbonWindow
     {
+        public MainWindow()
+        {
+            InitializeComponent();
+        }
     }
 }

@@ -10,5 +10,9 @@ namespace LBSQLTester.View
     /// </summary>
     public partial class Ribbon : UserControl
     {
+        public Ribbon()
+        {
+            InitializeComponent();
+        }
     }
 }

@@ -7,5 +7,9 @@ namespace LBSQLTester.View
     /// </summary>
     public partial class Settings : Window
     {
+        public Settings()
+        {
+            InitializeComponent();
+        }
     }
 }

@@ -35,5 +35,20 @@ namespace LBSQLTester.ViewModel
         {
             get; set;
         }
+
+        /// <summary>
+        /// Sends this view model as the login message, on which App and MainViewModel act.
+        /// </summary>
+        public RelayCommand LoginCommand { get; }
+
+        public LoginViewModel()
+        {
+            Datasource = StaticAppSettings.Settings.DefaultDatasource;
+            Username = StaticAppSettings.Settings.DefaultUsername;
+            Password = StaticAppSettings.Settings.DefaultPassword;
+            InitialCatalog = StaticAppSettings.Settings.DefaultInitialCatalog;
+            IntegratedSecurity = StaticAppSettings.Settings.DefaultIntegratedSecurity;
+            LoginCommand = new RelayCommand(() => Messenger.Default.Send(this));
+        }
     }
 }

@@ -13,6 +13,16 @@ namespace LBSQLTester.ViewModel
     /// </summary>
     public class ViewModelLocator
     {
+        public ViewModelLocator()
+        {
+            ServiceLocator.SetLocatorProvider(() => SimpleIoc.Default);
+            // Main is created at once, so that it hears the login message before any window binds it.
+            SimpleIoc.Default.Register<MainViewModel>(true);
+            SimpleIoc.Default.Register<RibbonViewModel>();
+            SimpleIoc.Default.Register<SettingsViewModel>();
+            SimpleIoc.Default.Register<LoginViewModel>();
+        }
+
         /// <summary>
         /// Each getter asks the service locator on every access, so whether bindings share one
         /// instance depends on how the types were registered.
