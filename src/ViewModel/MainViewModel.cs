@@ -1,5 +1,7 @@
+using System;
 using System.Collections.ObjectModel;
 using System.Data.SqlClient;
+using System.IO;
 using System.Windows;
 using System.Windows.Controls;
 using GalaSoft.MvvmLight;
@@ -19,6 +21,24 @@ namespace LBSQLTester.ViewModel
 
         public ScriptResultObject InfoTextBox { get; set; } = new ScriptResultObject();
 
+        private string connectionString;
+
+        public MainViewModel()
+        {
+            Messenger.Default.Register<LoginViewModel>(this, login =>
+            {
+                connectionString = new SqlConnectionStringBuilder
+                {
+                    DataSource = login.Datasource ?? string.Empty,
+                    InitialCatalog = login.InitialCatalog ?? string.Empty,
+                    UserID = login.Username ?? string.Empty,
+                    Password = login.Password ?? string.Empty,
+                    IntegratedSecurity = login.IntegratedSecurity
+                }.ConnectionString;
+                LoadSqlFiles();
+            });
+        }
+
         /// <summary>
         /// Adds the same InfoTextBox instance on every call, so repeated calls list it once per
         /// call.
@@ -29,6 +49,32 @@ namespace LBSQLTester.ViewModel
             // old text.
             InfoTextBox.Result = string.Empty;
             ScriptResultObjects.Add(InfoTextBox);
+            try
+            {
+                string[] files = Directory.GetFiles(StaticAppSettings.Settings.SqlFilePath, "*.sql");
+                Array.Sort(files);
+                using (var connection = new SqlConnection(connectionString))
+                {
+                    connection.Open();
+                    foreach (string file in files)
+                    {
+                        var row = new ScriptResultObject { ScriptName = Path.GetFileName(file) };
+                        try
+                        {
+                            row.Result = new SqlCommand(File.ReadAllText(file), connection).ExecuteScalar()?.ToString() ?? string.Empty;
+                        }
+                        catch (Exception ex)
+                        {
+                            row.Result = ex.Message;
+                        }
+                        ScriptResultObjects.Add(row);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                InfoTextBox.Result = ex.Message;
+            }
         }
 
     }
