@@ -11,5 +11,10 @@ namespace LBSQLTester.ViewModel
         public bool ResultSaved { get; set; }
 
         public RelayCommand OpenSettings { get; }
+
+        public RibbonViewModel()
+        {
+            OpenSettings = new RelayCommand(() => new View.Settings { Owner = App.CurrentMainWindow }.ShowDialog());
+        }
     }
 }

@@ -13,5 +13,13 @@ namespace LBSQLTester.ViewModel
         /// LBSQLTester.View.
         /// </summary>
         public Settings Settings { get; set; }
+
+        public RelayCommand SaveCommand { get; }
+
+        public SettingsViewModel()
+        {
+            Settings = StaticAppSettings.Settings;
+            SaveCommand = new RelayCommand(StaticAppSettings.SaveSettings);
+        }
     }
 }
