@@ -23,7 +23,7 @@ namespace LBSQLTester.Helper
 
 
         /// <summary>
-        /// Fixed UNC share root; the method returns it unchanged and never checks that it exists.
+        /// Fixed UNC share root; the property returns it unchanged and never checks that it exists.
         /// </summary>
         public static string LocalCacheDbPath => @"\\fileserver.example\Share\DB\";
 
