@@ -10,14 +10,14 @@ using Xunit;
 
 namespace LBSQLTester.Tests
 {
-    public class JobTests : IDisposable
+    public class ViewModelTests : IDisposable
     {
         private readonly string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
 
         /// <summary>
         /// Points the settings file at a temporary folder and loads it as App does at start.
         /// </summary>
-        public JobTests()
+        public ViewModelTests()
         {
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", folder);
             Restart();
